@@ -1,5 +1,6 @@
 using System;
 using Jalrobex.PerseusInterfaces;
+using PerseusObjects;
 
 namespace Jalrobex.PerseusController
 {

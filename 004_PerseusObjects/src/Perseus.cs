@@ -11,11 +11,12 @@ using System.Diagnostics;
 using System.Timers;
 using System.Xml.Serialization;
 using System.IO;
+using Jalrobex.PerseusInterfaces;
 
 
 namespace PerseusObjects
 {
-    public class Perseus
+    public class Perseus : IPerseus
     {
         #region Constants
 
@@ -83,6 +84,23 @@ namespace PerseusObjects
             get { return myCommunicator.ComPort; }
             set { myCommunicator.ComPort = value; }
         }
+
+        /// <summary>
+        /// The serial port name, or for a G3 on the network its IP address.
+        /// </summary>
+        public string ConnnectionString
+        {
+            get { return ComPort; }
+            set { ComPort = value; }
+        }
+
+        /// <summary>
+        /// Line speed of the serial port; each generation sets its own.
+        /// </summary>
+        protected int BaudRate
+        {
+            set { myCommunicator.BaudRate = value; }
+        }
         #endregion
 
         #region Private Fields
@@ -95,10 +113,10 @@ namespace PerseusObjects
         private PersuesCommunicator myCommunicator;
 
         /// <summary>
-        /// Pushed from thread-pool tasks in GoToPort and PortSwitchDetected; a Stack&lt;T&gt; has
-        /// no locking of its own, so concurrent pushes are not coordinated here.
+        /// Port numbers pushed from thread-pool tasks in GoToPort and PortSwitchDetected; a
+        /// Stack&lt;T&gt; has no locking of its own, so concurrent pushes are not coordinated here.
         /// </summary>
-        public Stack<Port> PortChangeStack = new Stack<Port>();
+        public Stack<int> PortChangeStack { get; } = new Stack<int>();
         #endregion
 
         #region Constructors
@@ -207,6 +225,14 @@ namespace PerseusObjects
             }
         }
 
+        /// <summary>
+        /// The port number (1-4) the device last reported.
+        /// </summary>
+        public int CurrentPortNumber
+        {
+            get { return myCommunicator.CurrentPort; }
+        }
+
         #endregion
 
         public string FirmwareVersion
@@ -230,7 +256,7 @@ namespace PerseusObjects
                 // follows; the handler may therefore run before, during or after the move.
                 Task PossibleChange = new Task(() =>
                 {
-                    PortChangeStack.Push(ports[portnumber-1]);
+                    PortChangeStack.Push(portnumber);
                     if (PortChanged != null)
                         PortChanged(ports[portnumber-1], EventArgs.Empty);
                 });
@@ -305,8 +331,8 @@ namespace PerseusObjects
                 Task PossibleChange = new Task(() =>
                 {
                     // The communicator raises NewPort with the port number as the sender, so
-                    // Convert.ToInt32(sender) is 1-4 and selects the matching slot.
-                    PortChangeStack.Push(ports[Convert.ToInt32(sender) - 1]);
+                    // Convert.ToInt32(sender) is the port number 1-4.
+                    PortChangeStack.Push(Convert.ToInt32(sender));
                     if (PortChanged != null)
                         PortChanged(CurrentPort, EventArgs.Empty);
                 });

@@ -23,7 +23,7 @@ namespace PerseusObjects
         /// <summary>
         /// Static, so every communicator instance shares one serial port, lock and moving flag.
         /// </summary>
-        private static SerialPort SharedSerial = new SerialPort(); // Serial Port of Perseus Communications
+        private static PerseusConnection SharedSerial = new PerseusConnection(); // Serial Port (or G3 network link) of Perseus Communications
         private static readonly object lockObject = new object(); // Used for thread safe serial communication
         /// <summary>
         /// Counts 100 ms timer ticks; a full poll is sent once it exceeds 50, i.e. roughly every 5
@@ -152,11 +152,10 @@ namespace PerseusObjects
                     CurrentPort = port;
                     if (NewPort != null)
                         NewPort(CurrentPort, EventArgs.Empty);
-                    // Moving ends only when the device reports the requested port; reports of any
-                    // other port keep it set.
-                    if(ismoving && TargetPort==CurrentPort) ismoving=false;
-                    
                 }
+                // Moving ends when the device reports the requested port, also when that port was
+                // already the current one; reports of any other port keep it set.
+                if(ismoving && TargetPort==CurrentPort) ismoving=false;
             }
         }
 
@@ -183,6 +182,11 @@ namespace PerseusObjects
         internal String[] ComPorts
         {
             get { return System.IO.Ports.SerialPort.GetPortNames(); }
+        }
+
+        internal int BaudRate
+        {
+            set { SharedSerial.BaudRate = value; }
         }
 
         internal string ComPort

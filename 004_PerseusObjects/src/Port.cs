@@ -105,7 +105,27 @@ namespace PerseusObjects
 
         public TelescopeOffsets TelescopeOffset
         {
-            get { return TeleOff; }
+            // Like FocuserOffset, reads from settings by Number, so every Port object of a given
+            // number sees the saved offsets; a Number outside 1-4 reports the instance's value.
+            get
+            {
+                switch (Number)
+                {
+                    case (1):
+                        return new TelescopeOffsets(PerseusObjects.Properties.Settings.Default.Port1RAOffset, PerseusObjects.Properties.Settings.Default.Port1DecOffset);
+
+                    case (2):
+                        return new TelescopeOffsets(PerseusObjects.Properties.Settings.Default.Port2RAOffset, PerseusObjects.Properties.Settings.Default.Port2DecOffset);
+
+                    case (3):
+                        return new TelescopeOffsets(PerseusObjects.Properties.Settings.Default.Port3RAOffset, PerseusObjects.Properties.Settings.Default.Port3DecOffset);
+
+                    case (4):
+                        return new TelescopeOffsets(PerseusObjects.Properties.Settings.Default.Port4RAOffset, PerseusObjects.Properties.Settings.Default.Port4DecOffset);
+                    default:
+                        return TeleOff;
+                }
+            }
             set
             {
                 // Stored on the instance for every Number; only 1-4 are persisted to settings.

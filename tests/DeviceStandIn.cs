@@ -1,0 +1,62 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+
+namespace Perseus.Tests
+{
+    /// <summary>Runs stubs/perseus_device.py for one test.</summary>
+    public sealed class DeviceStandIn : IDisposable
+    {
+        private readonly Process process;
+
+        public DeviceStandIn(string arguments = "")
+        {
+            string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "perseus_device.py");
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" " + arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+            });
+            PortName = process.StandardOutput.ReadLine();
+        }
+
+        /// <summary>The serial port the device is linked as.</summary>
+        public string PortName { get; }
+
+        /// <summary>Turns the selector at the device itself.</summary>
+        public void Turn(int port)
+        {
+            process.StandardInput.WriteLine(port);
+            process.StandardInput.Flush();
+        }
+
+        public void Dispose()
+        {
+            Process.Start("kill", "-TERM " + process.Id).WaitForExit();
+            process.WaitForExit();
+        }
+
+        /// <summary>Waits up to ten seconds for a condition.</summary>
+        public static bool Eventually(Func<bool> condition)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(10);
+            while (!condition())
+            {
+                if (DateTime.Now > deadline)
+                    return false;
+                Thread.Sleep(100);
+            }
+            return true;
+        }
+
+        /// <summary>Drops the in-memory settings of an assembly's Settings class so they are read from disk again.</summary>
+        public static void ReloadSettings(Type typeInAssembly, string settingsClass)
+        {
+            var settings = (ApplicationSettingsBase)typeInAssembly.Assembly.GetType(settingsClass).GetProperty("Default").GetValue(null);
+            settings.Reload();
+        }
+    }
+}
