@@ -315,8 +315,10 @@ namespace ASCOM.PerseusServer
 
         public static Boolean GetConnected(Hub hub, String UniqueId)
         {
-            // This also requires the shared focuser connection, whichever hub is passed in.
-            return hub.IsClientConnected(UniqueId) && RealFocuser.Connected;
+            // This also requires the hardware of the hub that is passed in to be connected.
+            if (!hub.IsClientConnected(UniqueId))
+                return false;
+            return hub == PerseusHub ? PerseusConnected : hub == TelescopeHub ? TelescopeConnected : FocuserConnected;
         }
 
         public static Boolean isAClientConnected(Hub hub)
