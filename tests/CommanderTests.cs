@@ -3,35 +3,19 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Jalrobex;
 using PerseusControl;
 using PerseusControl.Properties;
 using PerseusIconControl;
 using Xunit;
+using static Perseus.Tests.FormDriver;
 
 namespace Perseus.Tests
 {
     [Collection("Perseus")]
     public class CommanderTests
     {
-        /// <summary>Calls one of the form's event handlers, as its control would.</summary>
-        private static void Handle(Form form, string handler, object sender = null)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { sender ?? form, EventArgs.Empty });
-        }
-
-        private static T Get<T>(Form form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static bool Pumped(Func<bool> condition)
-        {
-            return DeviceStandIn.Eventually(() => { Application.DoEvents(); return condition(); });
-        }
-
         private static void ReloadSettings()
         {
             DeviceStandIn.ReloadSettings(typeof(MainForm), "PerseusControl.Properties.Settings");
@@ -125,6 +109,7 @@ namespace Perseus.Tests
         {
             using (var device = new DeviceStandIn())
             {
+                Process.Start("pkill", "-f ASCOM.PerseusServer.exe").WaitForExit();
                 try
                 {
                     // The first client starts the server process; its connection string is set there.

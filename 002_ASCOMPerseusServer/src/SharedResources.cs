@@ -158,7 +158,7 @@ namespace ASCOM.PerseusServer
                     String app = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                     // The tool must sit in the same folder as this executable. Any failure to
                     // start it falls through to the message box below.
-                    app += "\\SetupPerseusGUI.exe";
+                    app += Path.DirectorySeparatorChar + "SetupPerseusGUI.exe";
 
                     Process myProcess = new Process();
                     myProcess.StartInfo.FileName = app;
