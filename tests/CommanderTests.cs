@@ -119,7 +119,8 @@ namespace Perseus.Tests
                     {
                         form.Show();
                         var lights = new[] { "Port1Light", "Port2Light", "Port3Light", "Port4Light" }.Select(name => Get<PictureBox>(form, name)).ToArray();
-                        Func<int, bool> onlyLit = port => lights.Select((light, i) => (light.Image != null) == (i == port - 1)).All(ok => ok) && form.Cursor == Cursors.Default;
+                        var worker = Get<System.ComponentModel.BackgroundWorker>(form, "MovePerseus");
+                        Func<int, bool> onlyLit = port => lights.Select((light, i) => (light.Image != null) == (i == port - 1)).All(ok => ok) && !worker.IsBusy;
                         var connectionLight = Get<PictureBox>(form, "ConnectionLight");
 
                         Handle(form, "connectToolStripMenuItem_Click");
@@ -132,7 +133,7 @@ namespace Perseus.Tests
                         Handle(form, "PerseusDevice_NewPositionRequested", 3);
                         Assert.True(Pumped(() => onlyLit(3)));
                         device.Turn(4);
-                        Assert.True(Pumped(() => onlyLit(4)));
+                        Assert.True(Pumped(() => onlyLit(4), 30));
 
                         Handle(form, "dissconnectToolStripMenuItem_Click");
                         Assert.False(Get<Button>(form, "Port4Button").Enabled);

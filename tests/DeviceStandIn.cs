@@ -39,10 +39,13 @@ namespace Perseus.Tests
             process.WaitForExit();
         }
 
-        /// <summary>Waits up to ten seconds for a condition.</summary>
-        public static bool Eventually(Func<bool> condition)
+        /// <summary>
+        /// Waits for a condition. A change made at the device is found by a poll, and each of
+        /// the Perseus objects in a process polls in turn, so that wait is longer.
+        /// </summary>
+        public static bool Eventually(Func<bool> condition, int seconds = 10)
         {
-            DateTime deadline = DateTime.Now.AddSeconds(10);
+            DateTime deadline = DateTime.Now.AddSeconds(seconds);
             while (!condition())
             {
                 if (DateTime.Now > deadline)

@@ -18,9 +18,9 @@ namespace Perseus.Tests
             return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        public static bool Pumped(Func<bool> condition)
+        public static bool Pumped(Func<bool> condition, int seconds = 10)
         {
-            return DeviceStandIn.Eventually(() => { Application.DoEvents(); return condition(); });
+            return DeviceStandIn.Eventually(() => { Application.DoEvents(); return condition(); }, seconds);
         }
 
         /// <summary>Runs action, closing the message box it shows (Mono's) and returning its text, or null.</summary>

@@ -52,7 +52,7 @@ namespace Perseus.Tests
                     Assert.Contains(3, perseus.PortChangeStack);
 
                     device.Turn(2);
-                    Assert.True(DeviceStandIn.Eventually(() => changes.Contains(2) && perseus.CurrentPortNumber == 2));
+                    Assert.True(DeviceStandIn.Eventually(() => changes.Contains(2) && perseus.CurrentPortNumber == 2, 30));
 
                     // Selecting the current port must not leave the device "moving".
                     perseus.GoToPort(2);
