@@ -61,7 +61,7 @@ namespace Perseus.Tests
         {
             string published = Path.GetTempFileName();
             Version version = typeof(MainForm).Assembly.GetName().Version;
-            Settings.Default.UpdateLocation = published;
+            Settings.Default["UpdateLocation"] = published;
             using (var form = new MainForm())
             {
                 File.WriteAllText(published, "OtherSoftware=99.0\nPerseusSoftware=" + new Version(version.Major, version.Minor + 1) + "\n");

@@ -40,15 +40,12 @@ namespace PerseusControl.Properties {
         /// <summary>
         /// Where NewVersionChecker reads the newest published versions: a web address or a file.
         /// </summary>
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("http://www.vendor.example/astronomy/versions.txt")]
         public string UpdateLocation {
             get {
                 return ((string)(this["UpdateLocation"]));
-            }
-            set {
-                this["UpdateLocation"] = value;
             }
         }
     }
