@@ -114,10 +114,15 @@ namespace Perseus.Tests
                 {
                     // The first client starts the server process; its connection string is set there.
                     var server = new ASCOM.DriverAccess.Switch("ASCOM.PerseusServer.Switch");
-                    server.Action("SetConnectionString", device.PortName);
                     using (var form = new MainForm())
                     {
                         form.Show();
+                        // No Perseus at the server's connection string: the error is shown.
+                        Assert.ThrowsAny<Exception>(() => server.Action("SetConnectionString", "/dev/ttyNOTHERE"));
+                        Assert.Contains("Connection Error", Message(() => Handle(form, "connectToolStripMenuItem_Click")));
+                        Assert.False(Get<Button>(form, "Port1Button").Enabled);
+
+                        server.Action("SetConnectionString", device.PortName);
                         var lights = new[] { "Port1Light", "Port2Light", "Port3Light", "Port4Light" }.Select(name => Get<PictureBox>(form, name)).ToArray();
                         var worker = Get<System.ComponentModel.BackgroundWorker>(form, "MovePerseus");
                         Func<int, bool> onlyLit = port => lights.Select((light, i) => (light.Image != null) == (i == port - 1)).All(ok => ok) && !worker.IsBusy;
