@@ -22,11 +22,10 @@ namespace PerseusObjects
         private readonly SerialPort serial = new SerialPort();
         private TcpClient tcp;
         private NetworkStream stream;
-        private string portName;
 
         internal PerseusConnection()
         {
-            portName = serial.PortName;
+            PortName = serial.PortName;
         }
 
         internal int BaudRate { set { serial.BaudRate = value; } }
@@ -40,11 +39,7 @@ namespace PerseusObjects
             set { serial.ReadTimeout = value; }
         }
 
-        internal string PortName
-        {
-            get { return portName; }
-            set { portName = value; }
-        }
+        internal string PortName { get; set; }
 
         internal bool IsOpen
         {
@@ -54,7 +49,7 @@ namespace PerseusObjects
         internal void Open()
         {
             IPAddress address;
-            if (IPAddress.TryParse(portName, out address))
+            if (IPAddress.TryParse(PortName, out address))
             {
                 tcp = new TcpClient(address.AddressFamily);
                 tcp.Connect(address, G3TcpPort);
@@ -63,7 +58,7 @@ namespace PerseusObjects
             }
             else
             {
-                serial.PortName = portName;
+                serial.PortName = PortName;
                 serial.Open();
             }
         }
