@@ -12,7 +12,7 @@ home=$(mktemp -d)
 # -noreset keeps it from refusing connections while it resets after a client leaves.
 Xvfb -displayfd 3 -screen 0 1024x768x24 -nolisten tcp -noreset 3>"$home/display" 2>/dev/null &
 xvfb=$!
-while [ ! -s "$home/display" ]; do sleep 0.1; done
+while [ ! -s "$home/display" ]; do kill -0 $xvfb; sleep 0.1; done
 status=0
 DISPLAY=":$(cat "$home/display")" HOME="$home" LD_PRELOAD="$PWD/bin/ptyserial.so" MONO_EVENTLOG_TYPE="local:$home/eventlog" MONO_IOMAP=all \
   mono "$runner" bin/Perseus.Tests.dll -noshadow -parallel none -xml bin/test-results.xml || status=$?
