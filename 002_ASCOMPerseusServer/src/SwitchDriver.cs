@@ -98,11 +98,12 @@ namespace ASCOM.PerseusServer
             bool get = match.Groups[1].Value == "Get";
             if (match.Groups[3].Value == "Name")
             {
-                Port devicePort = PortOf(Device.Port1, Device.Port2, Device.Port3, Device.Port4, number);
+                IPerseus device = Device;
+                Port devicePort = PortOf(device.Port1, device.Port2, device.Port3, device.Port4, number);
                 if (get)
                     return devicePort.Name;
                 devicePort.Name = actionParameters;
-                Device.SavePortUpdates();
+                device.SavePortUpdates();
                 return string.Empty;
             }
             Port port = PortOf(controller.Port1, controller.Port2, controller.Port3, controller.Port4, number);

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO.Ports;
-using System.Linq;
 using System.Windows.Forms;
 using ASCOM.PerseusServer;
 
@@ -20,15 +19,17 @@ namespace SetupPerseusGUI
         private string savedConnection;
         private readonly string[] savedNames = { "", "", "", "" };
 
+        /// <summary>Each port's boxes, port 1 first.</summary>
+        private readonly TextBox[] NameBoxes, FocuserBoxes, RABoxes, DecBoxes;
+
         public SetupForm()
         {
             InitializeComponent();
+            NameBoxes = new[] { Port1NameBox, Port2NameBox, Port3NameBox, Port4NameBox };
+            FocuserBoxes = new[] { Port1FocuserBox, Port2FocuserBox, Port3FocuserBox, Port4FocuserBox };
+            RABoxes = new[] { Port1RABox, Port2RABox, Port3RABox, Port4RABox };
+            DecBoxes = new[] { Port1DecBox, Port2DecBox, Port3DecBox, Port4DecBox };
         }
-
-        private TextBox[] NameBoxes { get { return new[] { Port1NameBox, Port2NameBox, Port3NameBox, Port4NameBox }; } }
-        private TextBox[] FocuserBoxes { get { return new[] { Port1FocuserBox, Port2FocuserBox, Port3FocuserBox, Port4FocuserBox }; } }
-        private TextBox[] RABoxes { get { return new[] { Port1RABox, Port2RABox, Port3RABox, Port4RABox }; } }
-        private TextBox[] DecBoxes { get { return new[] { Port1DecBox, Port2DecBox, Port3DecBox, Port4DecBox }; } }
 
         private void SetupForm_Load(object sender, EventArgs e)
         {
