@@ -9,6 +9,26 @@ namespace Perseus.Tests
     [Collection("Perseus")]
     public class ServerDriverTests
     {
+        /// <summary>
+        /// The three drivers connected, the Perseus at the connection with the given offsets of
+        /// ports 1, 2, ... and no offsets applied yet.
+        /// </summary>
+        private static (SwitchDriver, TelescopeDriver, FocuserDriver) ConnectAll(string connection, params string[] offsets)
+        {
+            var perseus = new SwitchDriver();
+            var telescope = new TelescopeDriver();
+            var focuser = new FocuserDriver();
+            perseus.Action("SetConnectionString", connection);
+            for (int port = 1; port <= offsets.Length; port++)
+                perseus.Action("SetPort" + port + "Offsets", offsets[port - 1]);
+            var controller = SharedResources.myPerseusController;
+            controller.LastFocuserOffset = 0;
+            controller.LastRAOffset = 0;
+            controller.LastDecOffset = 0;
+            perseus.Connected = telescope.Connected = focuser.Connected = true;
+            return (perseus, telescope, focuser);
+        }
+
         [Fact]
         public void SwitchClientsShareTheDeviceUntilTheLastDisconnects()
         {
@@ -82,21 +102,8 @@ namespace Perseus.Tests
         {
             using (var device = new DeviceStandIn())
             {
-                var perseus = new SwitchDriver();
-                var telescope = new TelescopeDriver();
-                var focuser = new FocuserDriver();
-                perseus.Action("SetConnectionString", device.PortName);
-                perseus.Action("SetPort1Offsets", "0;0;0");
-                perseus.Action("SetPort2Offsets", "1000;0.5;-1");
-                perseus.Action("SetPort3Offsets", "60000;0;0");
-                perseus.Action("SetPort4Offsets", "-60000;30;0");
+                var (perseus, telescope, focuser) = ConnectAll(device.PortName, "0;0;0", "1000;0.5;-1", "60000;0;0", "-60000;30;0");
                 var controller = SharedResources.myPerseusController;
-                controller.LastFocuserOffset = 0;
-                controller.LastRAOffset = 0;
-                controller.LastDecOffset = 0;
-                perseus.Connected = true;
-                telescope.Connected = true;
-                focuser.Connected = true;
                 try
                 {
                     int position = focuser.Position;
@@ -117,6 +124,40 @@ namespace Perseus.Tests
                     Thread.Sleep(500);
                     Assert.Equal(ra, telescope.RightAscension);
                     Assert.Equal(0, controller.LastRAOffset);
+                }
+                finally
+                {
+                    focuser.Connected = false;
+                    telescope.Connected = false;
+                    perseus.Connected = false;
+                }
+            }
+        }
+
+        [Fact]
+        public void ConnectionMovedWhileAClientHoldsThePerseus()
+        {
+            using (var first = new DeviceStandIn())
+            using (var second = new DeviceStandIn("--g3 --tcp"))
+            {
+                var (perseus, telescope, focuser) = ConnectAll(first.PortName, "0;0;0", "1000;0.01;0.1");
+                try
+                {
+                    int position = focuser.Position;
+                    double ra = telescope.RightAscension;
+
+                    perseus.Action("SetConnectionString", "127.0.0.1");
+                    Assert.True(perseus.Connected);
+                    second.Turn(2);
+                    Assert.True(DeviceStandIn.Eventually(() => perseus.GetSwitchValue(0) == 2 && focuser.Position == position + 1000, 30));
+                    Assert.Equal(ra + 0.01, telescope.RightAscension, 9);
+
+                    // An unknown connection is reported, and the device in use stays connected.
+                    Assert.ThrowsAny<Exception>(() => perseus.Action("SetConnectionString", "/dev/ttyNOTHERE"));
+                    perseus.SetSwitchValue(0, 1);
+                    Assert.True(DeviceStandIn.Eventually(() => focuser.Position == position && SharedResources.myPerseusController.LastRAOffset == 0));
+                    Assert.Equal(ra, telescope.RightAscension, 9);
+                    Assert.Equal(1, perseus.GetSwitchValue(0));
                 }
                 finally
                 {

@@ -450,6 +450,35 @@ namespace ASCOM.PerseusServer
                 }
             }
         }
+
+        /// <summary>
+        /// Moves the Perseus to another connection. The current device is let go first, as the
+        /// last client's disconnect does, so that the new one has the link to itself; clients that
+        /// still hold the Perseus are then connected to the new device, or to the old one again
+        /// when the new connection cannot be identified.
+        /// </summary>
+        public static void SetPerseusConnectionString(string connectionString)
+        {
+            lock (PerseusLock)
+            {
+                if (myPerseusController.myPerseus != null)
+                {
+                    myPerseusController.myPerseus.PortChanged -= PortChanged_Event;
+                    myPerseusController.myPerseus.Connected = false;
+                }
+                try
+                {
+                    myPerseusController.ConnectionString = connectionString;
+                }
+                finally
+                {
+                    if (PerseusHub.aClientIsStillConnected)
+                    {
+                        PerseusConnected = true;
+                    }
+                }
+            }
+        }
         #endregion    
 
         #region Logging and Saving Settings Methods

@@ -88,7 +88,7 @@ namespace ASCOM.PerseusServer
                 case "GetConnectionString":
                     return controller.ConnectionString;
                 case "SetConnectionString":
-                    controller.ConnectionString = actionParameters;
+                    SharedResources.SetPerseusConnectionString(actionParameters);
                     return string.Empty;
             }
             Match match = PortAction.Match(actionName ?? string.Empty);
