@@ -33,6 +33,12 @@ namespace Perseus.Tests
             process.StandardInput.Flush();
         }
 
+        /// <summary>Stops the device, so that it answers nothing, or lets it go on.</summary>
+        public void Answering(bool on)
+        {
+            Process.Start("kill", (on ? "-CONT " : "-STOP ") + process.Id).WaitForExit();
+        }
+
         public void Dispose()
         {
             Process.Start("kill", "-TERM " + process.Id).WaitForExit();

@@ -69,6 +69,37 @@ namespace Perseus.Tests
         }
 
         [Fact]
+        public void ADeviceThatDoesNotAnswerLeavesTheLinkClosedAndThePollingOn()
+        {
+            using (var device = new DeviceStandIn())
+            {
+                var controller = new PerseusController();
+                controller.ConnectionString = device.PortName;
+                IPerseus perseus = controller.myPerseus;
+                try
+                {
+                    device.Answering(false);
+                    Assert.ThrowsAny<Exception>(() => perseus.Connected = true);
+                    Assert.False(perseus.Connected);
+                    device.Answering(true);
+                    perseus.Connected = true;
+
+                    // A move that is not answered still leaves a turn at the device to be found.
+                    device.Answering(false);
+                    Assert.ThrowsAny<Exception>(() => perseus.GoToPort(3));
+                    device.Answering(true);
+                    device.Turn(2);
+                    Assert.True(DeviceStandIn.Eventually(() => perseus.CurrentPortNumber == 2, 30));
+                }
+                finally
+                {
+                    device.Answering(true);
+                    perseus.Connected = false;
+                }
+            }
+        }
+
+        [Fact]
         public void G3ConnectsAndMovesOverTcpAndSerial()
         {
             using (var device = new DeviceStandIn("--g3 --tcp"))

@@ -178,15 +178,19 @@ namespace ASCOM.PerseusServer
         {
             lock (PortEventLock)
             {
-                // The stack can be empty when an earlier event already drained it.
-                if (myPerseusController.myPerseus.PortChangeStack.Count == 0)
+                int NewPortNumber;
+                lock (myPerseusController.myPerseus.PortChangeStack)
                 {
-                    return;
+                    // The stack can be empty when an earlier event already drained it.
+                    if (myPerseusController.myPerseus.PortChangeStack.Count == 0)
+                    {
+                        return;
+                    }
+                    // Only the most recent port is applied. Older queued changes are discarded, so
+                    // rapid switching leads to a single move.
+                    NewPortNumber = myPerseusController.myPerseus.PortChangeStack.Pop();
+                    myPerseusController.myPerseus.PortChangeStack.Clear();
                 }
-                // Only the most recent port is applied. Older queued changes are discarded, so
-                // rapid switching leads to a single move.
-                int NewPortNumber = myPerseusController.myPerseus.PortChangeStack.Pop();
-                myPerseusController.myPerseus.PortChangeStack.Clear();
 
                 switch (NewPortNumber)
                 {

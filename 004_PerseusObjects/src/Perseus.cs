@@ -114,7 +114,7 @@ namespace PerseusObjects
 
         /// <summary>
         /// Port numbers pushed from thread-pool tasks in GoToPort and PortSwitchDetected; a
-        /// Stack&lt;T&gt; has no locking of its own, so concurrent pushes are not coordinated here.
+        /// Stack&lt;T&gt; has no locking of its own, so every use of it locks the stack itself.
         /// </summary>
         public Stack<int> PortChangeStack { get; } = new Stack<int>();
         #endregion
@@ -187,10 +187,10 @@ namespace PerseusObjects
             get { return ports[0]; }
             set
             {
-                // The profile is written from the current ports before the new value is stored, so
-                // the saved Port 1 name is the old one, not the incoming one.
-                WriteProfile();
+                // The new value is stored before the profile is written, so the saved Port 1 name
+                // is the incoming one.
                 ports[0] = value;
+                WriteProfile();
             }
         }
 
@@ -256,7 +256,8 @@ namespace PerseusObjects
                 // follows; the handler may therefore run before, during or after the move.
                 Task PossibleChange = new Task(() =>
                 {
-                    PortChangeStack.Push(portnumber);
+                    lock (PortChangeStack)
+                        PortChangeStack.Push(portnumber);
                     if (PortChanged != null)
                         PortChanged(ports[portnumber-1], EventArgs.Empty);
                 });
@@ -331,10 +332,11 @@ namespace PerseusObjects
                 Task PossibleChange = new Task(() =>
                 {
                     // The communicator raises NewPort with the port number as the sender, so
-                    // Convert.ToInt32(sender) is the port number 1-4.
-                    PortChangeStack.Push(Convert.ToInt32(sender));
+                    // Convert.ToInt32(sender) is the port number 1-4, and the event names that port.
+                    lock (PortChangeStack)
+                        PortChangeStack.Push(Convert.ToInt32(sender));
                     if (PortChanged != null)
-                        PortChanged(CurrentPort, EventArgs.Empty);
+                        PortChanged(ports[Convert.ToInt32(sender) - 1], EventArgs.Empty);
                 });
                 PossibleChange.Start();
             }

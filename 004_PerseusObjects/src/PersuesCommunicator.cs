@@ -165,13 +165,20 @@ namespace PerseusObjects
             MessagePending =true;
             ismoving = true;
             TargetPort = portNumber;
-            string returned = SendMessage(PerseusCommands.GotoPort + portNumber);
-            if (returned != null)
+            try
             {
-                ParseMessage(returned);
-                TimeUntilNextUpdate = 50;
+                string returned = SendMessage(PerseusCommands.GotoPort + portNumber);
+                if (returned != null)
+                {
+                    ParseMessage(returned);
+                    TimeUntilNextUpdate = 50;
+                }
             }
-            MessagePending=false;
+            finally
+            {
+                // Also when the reply times out or cannot be parsed, so the polling goes on.
+                MessagePending=false;
+            }
        }
 
         internal bool isMoving
@@ -261,19 +268,31 @@ namespace PerseusObjects
                     {
                         System.Threading.Thread.Sleep(100);
                         MessagePending = true;
-                        // Opening requires PortName set first; Open throws if the port is missing
-                        // or in use.
-                        SharedSerial.Open();
-                        string Message = SendMessage(PerseusCommands.Connect); //allow message pending
-                        // Without '!' in the reply the port is closed again so a failed handshake
-                        // never leaves it open.
-                        if (!Message.Contains("!"))
+                        try
                         {
-                            SharedSerial.Close();
-                            throw new ASCOM.NotConnectedException("Error Connecting to Perseus, Check COM Port.");
+                            // Opening requires PortName set first; Open throws if the port is missing
+                            // or in use.
+                            SharedSerial.Open();
+                            string Message = SendMessage(PerseusCommands.Connect); //allow message pending
+                            // Without '!' in the reply the port is closed again so a failed handshake
+                            // never leaves it open.
+                            if (!Message.Contains("!"))
+                            {
+                                SharedSerial.Close();
+                                throw new ASCOM.NotConnectedException("Error Connecting to Perseus, Check COM Port.");
+                            }
+                            FWVersion = SendMessage(PerseusCommands.GetFirmwareVersion); //allow message pending
                         }
-                        FWVersion = SendMessage(PerseusCommands.GetFirmwareVersion); //allow message pending
-                        MessagePending = false;
+                        catch
+                        {
+                            // A reply that times out closes the port too.
+                            SharedSerial.Close();
+                            throw;
+                        }
+                        finally
+                        {
+                            MessagePending = false;
+                        }
                     }
                     else
                     {
