@@ -127,13 +127,15 @@ namespace ASCOM.PerseusServer
                 else if (RealTelescope.CanSlew)
                 {
                     Task slewthread;
-                    // This is the same slew code as the async method of the ASCOM wrapper, but putting it here 
-                    // Makes it non-blocking.
+                    // This is the same slew code as the async method of the ASCOM wrapper. The port
+                    // event waits for it, so a slew that fails throws here and the offsets are not
+                    // recorded as applied.
                     slewthread = new Task(() =>
                     {
                         RealTelescope.SlewToCoordinates(TargetRA, TargetDec);
                     });
                     slewthread.Start();
+                    slewthread.Wait();
                 }
                 else
                 {
@@ -160,14 +162,21 @@ namespace ASCOM.PerseusServer
                     // start it falls through to the message box below.
                     app += Path.DirectorySeparatorChar + "SetupPerseusGUI.exe";
 
-                    Process myProcess = new Process();
-                    myProcess.StartInfo.FileName = app;
-                    myProcess.Start();
+                    using (Process myProcess = new Process())
+                    {
+                        myProcess.StartInfo.FileName = app;
+                        myProcess.Start();
+                    }
                 }
             }
             catch
             {
                 MessageBox.Show("Unable to start the setup dialog process. You can start it manually by running SetupPerseusGUI.exe. This is found in the installation folder.");
+            }
+            finally
+            {
+                foreach (Process setupProcess in setupProcesses ?? new Process[0])
+                    setupProcess.Dispose();
             }
         }
 
