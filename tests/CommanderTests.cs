@@ -110,6 +110,8 @@ namespace Perseus.Tests
             using (var device = new DeviceStandIn())
             {
                 Process.Start("pkill", "-f ASCOM.PerseusServer.exe").WaitForExit();
+                // The move worker must leave the form to its own thread, as Windows checks.
+                Control.CheckForIllegalCrossThreadCalls = true;
                 try
                 {
                     // The first client starts the server process; its connection string is set there.
@@ -133,8 +135,11 @@ namespace Perseus.Tests
                         Assert.True(Get<Button>(form, "Port4Button").Enabled);
                         Assert.Equal(server.Action("GetPort2Name", ""), Get<TextBox>(form, "Port2Name").Text);
 
+                        // The cursor is given back on the form's thread, which shows the change.
+                        int restored = 0;
+                        form.CursorChanged += (sender, e) => restored += form.Cursor == Cursors.Default ? 1 : 0;
                         Handle(form, "Port2Button_Click");
-                        Assert.True(Pumped(() => onlyLit(2)));
+                        Assert.True(Pumped(() => onlyLit(2) && restored == 1));
                         Handle(form, "PerseusDevice_NewPositionRequested", 3);
                         Assert.True(Pumped(() => onlyLit(3)));
                         device.Turn(4);
@@ -147,6 +152,7 @@ namespace Perseus.Tests
                 }
                 finally
                 {
+                    Control.CheckForIllegalCrossThreadCalls = false;
                     Process.Start("pkill", "-f ASCOM.PerseusServer.exe").WaitForExit();
                 }
             }

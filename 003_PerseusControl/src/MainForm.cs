@@ -129,9 +129,10 @@ namespace PerseusControl
                 {
                     MessageBox.Show("Connection Error, Check COM Port and cables. \nNote that the Perseus can not connect to new\nclients while it is moving.");
                     EventLogger.LogMessage("Connection error " + ex, TraceLevel.Error);
-                    // On failure the driver object is dropped, so the next connect builds a new
+                    // On failure the driver object is released, so the next connect builds a new
                     // one from the ProgID.
                     myPerseus.Connected = false;
+                    myPerseus.Dispose();
                     myPerseus = null;
                     connected = false;
                     return;
@@ -167,11 +168,12 @@ namespace PerseusControl
             }
             else
             {
-                // The driver is disconnected before the reference is dropped. After this, a
-                // connect always creates a new driver object.
+                // The driver is disconnected and released before the reference is dropped. After
+                // this, a connect always creates a new driver object.
                 myPerseus.Connected = false;
                 connected = false;
                 ConnectionLight.Image = Resources.GreyLight;
+                myPerseus.Dispose();
                 myPerseus = null;
 
                 Port1Button.Enabled= false;
@@ -224,30 +226,30 @@ namespace PerseusControl
                         switch (Convert.ToInt32(myPerseus.GetSwitchValue(0)))
                         {
                             case 1:
-                                // The light is only redrawn when it changes, so steady polling
-                                // does not flicker.
-                                if (Port1Light.Image != Resources.RedLight1)
+                                // The light is only redrawn when it changes (it is unlit while
+                                // another port's shows), so steady polling does not flicker.
+                                if (Port1Light.Image == null)
                                 {
                                     resetSquares();
                                     Port1Light.Image = Resources.RedLight1;
                                 }
                                 break;
                             case 2:
-                                if (Port1Light.Image != Resources.RedLight1)
+                                if (Port2Light.Image == null)
                                 {
                                     resetSquares();
                                     Port2Light.Image = Resources.RedLight2;
                                 }
                                 break;
                             case 3:
-                                if (Port1Light.Image != Resources.RedLight1)
+                                if (Port3Light.Image == null)
                                 {
                                     resetSquares();
                                     Port3Light.Image = Resources.RedLight3;
                                 }
                                 break;
                             case 4:
-                                if (Port1Light.Image != Resources.RedLight1)
+                                if (Port4Light.Image == null)
                                 {
                                     resetSquares();
                                     Port4Light.Image = Resources.RedLight4;
@@ -315,10 +317,10 @@ namespace PerseusControl
             try
             {
                 // The wait cursor stays up for 250 ms after the move call returns, so a quick
-                // second request is still ignored. If restoring the cursor fails, the error is
-                // swallowed.
+                // second request is still ignored. The cursor is restored on the form's own
+                // thread; if that fails (the form is gone), the error is swallowed.
                 Thread.Sleep(250);
-                this.Cursor = Cursors.Default;
+                Invoke(new Action(() => this.Cursor = Cursors.Default));
             }
             catch (Exception )
             { }

@@ -1,10 +1,11 @@
 // Stand-in for ASCOM.DriverAccess: a client object made from a driver's ProgId, as COM would
 // make it. The activation is in LocalServer.cs.
+using System;
 using ASCOM.Interface;
 
 namespace ASCOM.DriverAccess
 {
-    public abstract class AscomDriver
+    public abstract class AscomDriver : IDisposable
     {
         protected readonly IAscomDriver driver;
 
@@ -17,6 +18,12 @@ namespace ASCOM.DriverAccess
         {
             get { return driver.Connected; }
             set { driver.Connected = value; }
+        }
+
+        /// <summary>Releases the driver; one made in another program is let go there.</summary>
+        public void Dispose()
+        {
+            LocalServer.ReleaseDriver(driver);
         }
     }
 

@@ -43,6 +43,17 @@ namespace ASCOM
             return CreateInProgram(type);
         }
 
+        internal static void ReleaseDriver(object driver)
+        {
+            if (RemotingServices.IsTransparentProxy(driver))
+                Factory(driver.GetType().Assembly).Release((MarshalByRefObject)driver);
+        }
+
+        private static DriverFactory Factory(Assembly program)
+        {
+            return (DriverFactory)Activator.GetObject(typeof(DriverFactory), "ipc://" + PortName(program) + "/" + FactoryUri);
+        }
+
         private static string PortName(Assembly program)
         {
             return Path.GetFileNameWithoutExtension(program.Location);
@@ -84,7 +95,7 @@ namespace ASCOM
                     clientChannel = true;
                 }
             }
-            var factory = (DriverFactory)Activator.GetObject(typeof(DriverFactory), "ipc://" + PortName(type.Assembly) + "/" + FactoryUri);
+            DriverFactory factory = Factory(type.Assembly);
             DateTime deadline = DateTime.Now.AddSeconds(30);
             bool started = false;
             while (true)
@@ -123,6 +134,12 @@ namespace ASCOM
             if (type == null)
                 throw new DriverException(typeName + " is not served by this program");
             return Activator.CreateInstance(type);
+        }
+
+        /// <summary>Lets a driver made by Create go, as COM does when its client releases it.</summary>
+        public void Release(MarshalByRefObject driver)
+        {
+            RemotingServices.Disconnect(driver);
         }
 
         public override object InitializeLifetimeService()
