@@ -47,8 +47,9 @@ namespace ASCOM.PerseusServer
         static Hub PerseusHub;
 
         /// <summary>
-        /// Both start out null and must be assigned before any Connected property or GetConnected
-        /// is used, because those dereference them without checks.
+        /// Both start out null and must be assigned before the TelescopeConnected or
+        /// FocuserConnected property is used, because those dereference them without checks;
+        /// GetConnected reads them only for a client that its hub holds.
         /// </summary>
         public static Telescope RealTelescope { get; set; }
         public static Focuser RealFocuser { get; set; }
