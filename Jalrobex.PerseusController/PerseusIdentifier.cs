@@ -19,8 +19,7 @@ namespace Jalrobex.PerseusController
             if (connectionString == null || connectionString == String.Empty)
                 return PerseusTypes.Unknown;
             System.Net.IPAddress ip;
-            bool IsIPAddress = System.Net.IPAddress.TryParse(connectionString, out ip);
-            if (IsIPAddress)
+            if (System.Net.IPAddress.TryParse(connectionString, out ip))
             {
                 switch (ip.AddressFamily)
                 {

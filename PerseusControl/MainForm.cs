@@ -289,28 +289,28 @@ namespace PerseusControl
                         // Every port is selected through switch 0, with the port number as the
                         // value.
                         try{myPerseus.SetSwitchValue(0, 1);}
-                        catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); EventLogger.LogMessage("Move error " + ex, TraceLevel.Error); }
+                        catch (Exception ex) { MessageBox.Show(ex.Message); EventLogger.LogMessage("Move error " + ex, TraceLevel.Error); }
                     }
                     break;
                 case 2:
                     if (myPerseus != null && myPerseus.Connected)
                     {
                         try { myPerseus.SetSwitchValue(0, 2); }
-                        catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); EventLogger.LogMessage("Move error " + ex, TraceLevel.Error); }
+                        catch (Exception ex) { MessageBox.Show(ex.Message); EventLogger.LogMessage("Move error " + ex, TraceLevel.Error); }
                     }
                     break;
                 case 3:
                     if (myPerseus != null && myPerseus.Connected)
                     {
                         try { myPerseus.SetSwitchValue(0, 3); }
-                        catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); EventLogger.LogMessage("Move error " + ex, TraceLevel.Error); }
+                        catch (Exception ex) { MessageBox.Show(ex.Message); EventLogger.LogMessage("Move error " + ex, TraceLevel.Error); }
                     }
                     break;
                 case 4:
                     if (myPerseus != null && myPerseus.Connected)
                     {
                         try { myPerseus.SetSwitchValue(0, 4); }
-                        catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); EventLogger.LogMessage("Move error " + ex, TraceLevel.Error); }
+                        catch (Exception ex) { MessageBox.Show(ex.Message); EventLogger.LogMessage("Move error " + ex, TraceLevel.Error); }
                     }
                     break;
             }
